@@ -99,15 +99,17 @@ public class UIManager: MonoBehaviour {
 
 	void Update () {
 		
-		// These checks are independent ifs run in order, so one Escape press can trigger more than
+		// The first checks are independent ifs run in order, so one Escape press can trigger more than
 		// one of them.
 		if(Input.GetKeyDown(KeyCode.Escape)){
 
 			
 			if( inGamePlayPanel.gameObject.activeSelf){
 				OnPause();
-				// Only after that delay does flag turn true, so the Escape press that paused
-				// cannot also hit the continue check below in the same frame.
+				// flag is cleared here and turns true only after that delay, so the Escape press that
+				// paused cannot also hit the continue check below, even after a pause that the
+				// continue button ended.
+				flag = false;
 				StartCoroutine("FalseBooleanValue");
 			}
 			if(levelPanel.alpha==1){
@@ -120,8 +122,9 @@ public class UIManager: MonoBehaviour {
 			if(setting.gameObject.activeSelf){
 				OnSettingBack();
 			}
-			// Scene index 0 is the start scene; Escape there exits the app.
-			if(Application.loadedLevel <1){
+			// Scene index 0 is the start scene; Escape there exits the app unless it closed the
+			// settings or the level panel is in.
+			else if(Application.loadedLevel <1 && levelPanelPosition.tweenFactor == 0){
 				Application.Quit();
 			}	
 		}
@@ -495,20 +498,20 @@ public class UIManager: MonoBehaviour {
 				counter = BikeController.score;
 			// Star thresholds are strictly above minScore, +500 and +1000; with minScore 2000 and
 			// a score of 2600 the counter passes 2000 and 2500, giving 2 stars, while exactly 2000
-			// gives none.
-			if(counter > minScore[currentLevel-1]){
+			// gives none. Each star plays its tween and sound once, on the frame it is passed.
+			if(counter > minScore[currentLevel-1] && stars < 1){
 				LevelComplete.instance.stars[0].transform.GetChild(0).gameObject.SetActive(true);
 				LevelComplete.instance.stars[0].transform.GetChild(0).GetComponent<TweenScale>().Play();
 				SoundManger.instance.StarSound();
 				 stars = 1;
 			}
-			if(counter > minScore[currentLevel-1]+500){ 
+			if(counter > minScore[currentLevel-1]+500 && stars < 2){ 
 				LevelComplete.instance.stars[1].transform.GetChild(0).gameObject.SetActive(true);
 				LevelComplete.instance.stars[1].transform.GetChild(0).GetComponent<TweenScale>().Play();
 				SoundManger.instance.StarSound();
 				 stars = 2;
 			}
-			if(counter > minScore[currentLevel-1]+1000){
+			if(counter > minScore[currentLevel-1]+1000 && stars < 3){
 				LevelComplete.instance.stars[2].transform.GetChild(0).gameObject.SetActive(true);
 				LevelComplete.instance.stars[2].transform.GetChild(0).GetComponent<TweenScale>().Play();
 				SoundManger.instance.StarSound();
@@ -593,6 +596,10 @@ public class UIManager: MonoBehaviour {
     void RequestBanner()
     {
         string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
+        if (this.bannerView != null)
+        {
+            this.bannerView.Destroy();
+        }
         this.bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().Build();
         this.bannerView.LoadAd(request);
@@ -600,13 +607,17 @@ public class UIManager: MonoBehaviour {
     void RequestInterstitial()
     {
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(adUnitId);
         AdRequest request = new AdRequest.Builder().Build();
         this.interstitial.LoadAd(request);
     }
     void ShowInterstitial()
     {
-        if (interstitial.IsLoaded())
+        if (interstitial != null && interstitial.IsLoaded())
         {
             interstitial.Show();
         }

@@ -32,6 +32,10 @@ namespace GoogleMobileAds.Api {
 		public void Hide() {
 			Console.WriteLine("Ad hide " + unit);
 		}
+
+		public void Destroy() {
+			Console.WriteLine("Ad destroy " + unit);
+		}
 	}
 
 	public class InterstitialAd {
@@ -53,6 +57,10 @@ namespace GoogleMobileAds.Api {
 
 		public void Show() {
 			Console.WriteLine("Ad show " + unit);
+		}
+
+		public void Destroy() {
+			Console.WriteLine("Ad destroy " + unit);
 		}
 	}
 }

@@ -45,7 +45,7 @@ public class SpringPanel : MonoBehaviour {
 
 public abstract class UITweener : MonoBehaviour {
 	public Vector3 from, to;
-	public float delay, duration = 1;
+	public float delay, duration = 1, tweenFactor;
 	float time;
 	bool reverse;
 
@@ -68,7 +68,8 @@ public abstract class UITweener : MonoBehaviour {
 		if (time < delay) {
 			return;
 		}
-		float t = (time - delay) / duration;
+		float t = System.Math.Min((time - delay) / duration, 1);
+		tweenFactor = reverse ? 1 - t : t;
 		Set(reverse ? Vector3.Lerp(to, from, t) : Vector3.Lerp(from, to, t));
 		if (t >= 1) {
 			enabled = false;

@@ -101,11 +101,15 @@ public class JobTests {
 		Assert.False(Shown(ui.pausePanel));
 		Assert.True(Shown(ui.inGamePlayPanel));
 		Assert.Equal(1, Time.timeScale);
+		Play("key Escape", "wait 1.1", "OnContinue", "key Escape");
+		Assert.True(Shown(ui.pausePanel));
 	}
 
 	[Fact]
 	public void CompletingALevelCountsTheScoreLightsStarsAndSavesProgress() {
-		Play("OnLevelSelect Level1", "wait 6", "score 2600", "OnGameComplete", "wait 4");
+		Play("OnLevelSelect Level1", "wait 6", "score 2600", "OnGameComplete", "wait 3");
+		Assert.Equal(1, LevelComplete.instance.stars[0].transform.GetChild(0).localScale.x);
+		Play("wait 1");
 		Assert.False(Shown(ui.inGamePlayPanel));
 		Assert.Equal(1, ui.levelCompletePanel.alpha);
 		Assert.Equal("2600", LevelComplete.instance.score.text);
@@ -222,7 +226,7 @@ public class JobTests {
 	[Fact]
 	public void AdsRunOnlyOnlineAndTheInterstitialShowsOncePerLevel() {
 		StringWriter output = Output();
-		Play("OnLevelSelect Level1", "wait 6", "OnMenu", "online", "OnLevelSelect Level1", "wait 6",
+		Play("OnLevelSelect Level1", "wait 6", "online", "OnGameComplete", "OnMenu", "OnLevelSelect Level1", "wait 6",
 			"OnPause", "OnContinue", "OnGameComplete", "OnGameComplete");
 		Assert.Equal(new[] {
 			"Ad load YOUR_BANNER_AD_UNIT_ID", "Ad show YOUR_BANNER_AD_UNIT_ID", "Ad load YOUR_INTERSTITIAL_AD_UNIT_ID",
@@ -235,7 +239,9 @@ public class JobTests {
 	public void EscapeQuitsInTheStartSceneOnly() {
 		Play("OnLevelSelect Level1", "wait 6", "key Escape");
 		Assert.False(Application.hasQuit);
-		Play("OnMenu", "key Escape");
+		Play("OnMenu", "OnSetting", "key Escape", "OnPlay", "wait 2", "key Escape");
+		Assert.False(Application.hasQuit);
+		Play("wait 2", "key Escape");
 		Assert.True(Application.hasQuit);
 	}
 }
