@@ -70,7 +70,7 @@ public abstract class UITweener : MonoBehaviour {
 		}
 		float t = System.Math.Min((time - delay) / duration, 1);
 		tweenFactor = reverse ? 1 - t : t;
-		Set(reverse ? Vector3.Lerp(to, from, t) : Vector3.Lerp(from, to, t));
+		Set(Vector3.Lerp(from, to, tweenFactor));
 		if (t >= 1) {
 			enabled = false;
 		}
