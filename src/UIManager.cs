@@ -32,7 +32,7 @@ public class UIManager: MonoBehaviour {
 	public static int currentLevel;
 	DataStore ds;
 	string data;
-    bool flag;
+    bool canContinueOnEscape;
     public static bool isLeftOrRight;
     public int bikeCounter;
 	public bool isRepositionedBike; 
@@ -106,18 +106,18 @@ public class UIManager: MonoBehaviour {
 			
 			if( inGamePlayPanel.gameObject.activeSelf){
 				OnPause();
-				// flag is cleared here and turns true only after that delay, so the Escape press that
-				// paused cannot also hit the continue check below, even after a pause that the
-				// continue button ended.
-				flag = false;
+				// canContinueOnEscape is cleared here and turns true only after that delay, so the
+				// Escape press that paused cannot also hit the continue check below, even after a
+				// pause that the continue button ended.
+				canContinueOnEscape = false;
 				StartCoroutine("FalseBooleanValue");
 			}
 			if(levelPanel.alpha==1){
 				OnBack();
 			}
-			if(pausePanel.gameObject.activeSelf && flag){
+			if(pausePanel.gameObject.activeSelf && canContinueOnEscape){
 				OnContinue();
-				flag = false;
+				canContinueOnEscape = false;
 			}
 			if(setting.gameObject.activeSelf){
 				OnSettingBack();
@@ -168,7 +168,7 @@ public class UIManager: MonoBehaviour {
 	IEnumerator FalseBooleanValue(){
 		
 		yield return new WaitForSeconds(0.000001f);
-		flag = true;
+		canContinueOnEscape = true;
 		
 	}
 	public void OnLevelSelect(){
