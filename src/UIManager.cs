@@ -69,15 +69,15 @@ public class UIManager: MonoBehaviour {
 		DataManager.OnStart(reachedLevelNumber);
 		isGameStart = false;
 	}
-    static int launchcaunt = 0;
+    static int launchCount = 0;
     int count = 0;
 	void Start() {            
         if (Application.internetReachability != NetworkReachability.NotReachable && Application.platform != RuntimePlatform.WindowsEditor)
         {
-            launchcaunt++;
-            if (launchcaunt == 2)
+            launchCount++;
+            if (launchCount == 2)
             {
-                launchcaunt = 0;
+                launchCount = 0;
             }
 
         }
