@@ -119,7 +119,7 @@ public class UIManager: MonoBehaviour {
 				OnContinue();
 				canContinueOnEscape = false;
 			}
-			if(setting.gameObject.activeSelf){
+			if(setting.activeSelf){
 				OnSettingBack();
 			}
 			// Scene index 0 is the start scene; Escape there exits the app unless it closed the
@@ -192,7 +192,7 @@ public class UIManager: MonoBehaviour {
 	IEnumerator LoadLevel(){
 	
 		levelDisplay.text = "Level " + currentLevel;
-		AsyncOperation async = Application.LoadLevelAsync(currentLevelName);
+		Application.LoadLevelAsync(currentLevelName);
 		// The bar advances by a random 0 to 0.5 per second, unrelated to async progress; at an
 		// average of 0.25 per second it fills in about 4 seconds.
 		while(loadingSlider.value !=1){
@@ -215,7 +215,7 @@ public class UIManager: MonoBehaviour {
 		BikeController.coinsCollected=0;
 		// currentLevel is 1-based, so per-level arrays are read at currentLevel-1 and need an
 		// entry for every level.
-		collectedCoins.text = (0 + "/" +coinsPerLevel[currentLevel-1]).ToString();
+		collectedCoins.text = 0 + "/" +coinsPerLevel[currentLevel-1];
 		// The instructions open automatically only on the first level ever loaded; the key marks
 		// that they have been shown.
 		if(!PlayerPrefs.HasKey("isForFirstTime")){
@@ -306,13 +306,13 @@ public class UIManager: MonoBehaviour {
 	}
 
 	public void OnSettingBack(){
-		home.gameObject.SetActive(true);
-		setting.gameObject.SetActive(false);
+		home.SetActive(true);
+		setting.SetActive(false);
 	}
 	
 	public void OnSetting(){
-		home.gameObject.SetActive(false);
-		setting.gameObject.SetActive(true);
+		home.SetActive(false);
+		setting.SetActive(true);
 	
 	}
 
@@ -407,8 +407,7 @@ public class UIManager: MonoBehaviour {
 			yield return 0;
 		}
 		
-		AsyncOperation async = Application.LoadLevelAsync(currentLevelName);
-        yield return async;
+		yield return Application.LoadLevelAsync(currentLevelName);
 		while(fadepanel.alpha != 0){
 			fadepanel.alpha -=Time.deltaTime;
 			yield return 0;
